@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 
 /// <summary>
-/// Only stores alpha targets. Update is empty, so nothing here changes the image colours.
+/// Moves the morning and night images' alpha toward their targets at FadeRate per second.
 /// </summary>
 public class Fade : MonoBehaviour
 {
@@ -21,6 +21,11 @@ public class Fade : MonoBehaviour
 
     void Update()
     {
+        Color morning = MorningImage.color, night = NightImage.color;
+        morning.a = Mathf.MoveTowards(morning.a, MorningtargetAlpha, FadeRate * Time.deltaTime);
+        night.a = Mathf.MoveTowards(night.a, NighttargetAlpha, FadeRate * Time.deltaTime);
+        MorningImage.color = morning;
+        NightImage.color = night;
     }
     public void MorningFadeOut()
     {
@@ -34,11 +39,11 @@ public class Fade : MonoBehaviour
 
       public void NightFadeOut()
     {
-        MorningtargetAlpha = 0.0f;
+        NighttargetAlpha = 0.0f;
     }
 
     public void NightFadeIn()
     {
-        MorningtargetAlpha = 1f;
+        NighttargetAlpha = 1f;
     }
 }

@@ -25,9 +25,7 @@ public class ItweenFootMove : MonoBehaviour {
 		ItweenValue.Add ("position", new Vector3(300 ,300 , 0));
 		ItweenValue.Add ("time", 0.6f);
 
-		// This is ValueTo, not MoveBy like the others, so the left foot does not move by this
-		// offset.
-		iTween.ValueTo(LeftFoot.gameObject, ItweenValue);
+		iTween.MoveBy(LeftFoot.gameObject, ItweenValue);
 
 	}
 	public void BackLeftFoot(){

@@ -1,0 +1,116 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The engine's part: starts a scene, runs frames and reads typed commands, one a line, from standard
+/// input: wait S, click NAME, tap NAME, drag DX, key K, show, quit.
+/// </summary>
+public static class Host
+{
+    public static void Main(string[] args)
+    {
+        Start(args.Length > 0 ? args[0] : null);
+        string line;
+        while ((line = Console.ReadLine()) != null && line.Trim() != "quit") Execute(line);
+    }
+
+    /// <summary>A fresh start: every object gone, then the first scene (null) or the named one with the persistent managers.</summary>
+    public static void Start(string sceneOrNull)
+    {
+        Engine.Reset();
+        Kit.Released.Clear();
+        Scenes.RegisterAll();
+        if (sceneOrNull == null) { Engine.LoadScene("Boot"); return; }
+        Scenes.Persistent();
+        Engine.LoadScene(sceneOrNull);
+    }
+
+    /// <summary>Runs one command line and returns what it printed (it is printed too).</summary>
+    public static string Execute(string line)
+    {
+        TextWriter console = Console.Out;
+        StringWriter printed = new StringWriter();
+        Console.SetOut(new Tee(console, printed));
+        try { Run(line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries)); }
+        catch (Exception e) { Console.WriteLine("error: " + e.GetBaseException()); }
+        finally { Console.SetOut(console); }
+        return printed.ToString();
+    }
+
+    static void Run(string[] cmd)
+    {
+        if (cmd.Length == 0 || cmd[0] == "quit") return;
+        string arg = cmd.Length > 1 ? cmd[1].Trim() : "";
+        switch (cmd[0])
+        {
+            case "wait": Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+            case "click": Click(arg); break;
+            case "tap": Tap(arg); break;
+            case "drag": Drag(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+            case "key": Input.SetKey(arg, true); Engine.Frame(); Input.SetKey(arg, false); Engine.Frame(); break;
+            case "show": Show(); break;
+            default: Console.WriteLine("error: unknown command '" + cmd[0] + "' (wait S, click NAME, tap NAME, drag DX, key K, show, quit)"); break;
+        }
+    }
+
+    static void Click(string name)
+    {
+        foreach (GameObject go in Engine.Objects)
+        {
+            Button button = go.name == name && go.activeInHierarchy ? go.GetComponent<Button>() : null;
+            if (button == null || !button.interactable) continue;
+            button.onClick.Invoke();
+            Engine.Frame();
+            if (Kit.Released.TryGetValue(button, out var released)) released();
+            return;
+        }
+        Console.WriteLine("error: no active button '" + name + "'");
+    }
+
+    static void Tap(string name)
+    {
+        GameObject go = GameObject.Find(name);
+        if (go == null || Camera.main == null) { Console.WriteLine("error: no active object '" + name + "' or no camera"); return; }
+        Vector3 p = Camera.main.WorldToScreenPoint(go.transform.position);
+        Input.SetMouse(true, p); Engine.Frame();
+        Input.SetMouse(false, p); Engine.Frame();
+    }
+
+    static void Drag(float dx)
+    {
+        Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        Input.SetMouse(true, centre); Engine.Frame();
+        for (int i = 1; i <= 10; i++) { Input.SetMouse(true, centre + new Vector3(dx * i / 10f, 0f, 0f)); Engine.Frame(); }
+        Input.SetMouse(false, centre + new Vector3(dx, 0f, 0f)); Engine.Frame();
+    }
+
+    /// <summary>What the screen shows: active texts with their values, active buttons, and active images that can be seen.</summary>
+    static void Show()
+    {
+        Console.WriteLine("scene: " + Engine.ActiveScene);
+        foreach (GameObject go in Engine.Objects)
+        {
+            if (!go.activeInHierarchy) continue;
+            Text text = go.GetComponent<Text>();
+            Button button = go.GetComponent<Button>();
+            Image image = go.GetComponent<Image>();
+            if (text != null && text.enabled) Console.WriteLine(go.name + ": \"" + text.text + "\"");
+            else if (button != null) Console.WriteLine("[" + go.name + "]" + (button.interactable ? "" : " (off)"));
+            else if (image != null && image.enabled && image.color.a > 0f && go.transform.localScale.x != 0f) Console.WriteLine("<" + go.name + ">");
+        }
+    }
+
+    /// <summary>Writes to the console and to the text a command returns.</summary>
+    sealed class Tee : TextWriter
+    {
+        readonly TextWriter a, b;
+        public Tee(TextWriter a, TextWriter b) { this.a = a; this.b = b; }
+        public override Encoding Encoding => a.Encoding;
+        public override void Write(char value) { a.Write(value); b.Write(value); }
+        public override void Write(string value) { a.Write(value); b.Write(value); }
+    }
+}
