@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// GameScene, the older kick mode: the feet kick the ball (BallControl) down a walled course that it
 /// makes ahead through ObjectPool; the camera follows (CameraMove).
-/// The ball weighs 20, so a kick, (±2, 4, 8) * 1500 for one 0.02 s step, adds (±3, 6, 12) m/s and a
+/// The ball weighs 20, so a kick, (±1, 4, 8) * 1500 for one 0.02 s step, adds (±1.5, 6, 12) m/s and a
 /// jump 15 m/s up (high enough for the fever ball at y 8.2). The floor pieces keep the ball up; the
 /// walls' inner faces stand at x ±23, past the x ±22 where BallControl restarts.
 /// </summary>
@@ -57,7 +57,7 @@ static class GameSceneBuilder
         Fade fade = new GameObject("Fade").AddComponent<Fade>();
         fade.MorningImage = Kit.Img("MorningImage", canvas);
         fade.NightImage = Kit.Img("NightImage", canvas);
-        fade.NightImage.color = new Color(1, 1, 1, 0);
+        fade.MorningImage.color = fade.NightImage.color = new Color(1, 1, 1, 0);
         fade.FadeRate = 0.5f;
         control.ScoreTxt = Kit.Label("ScoreTxt", canvas, "0 M", new Vector2(0, 850));
         control.CoinText = Kit.Label("CoinText", canvas, "0", new Vector2(400, 850));
@@ -110,12 +110,13 @@ static class GameSceneBuilder
         control.CoinObj = coin; control.FeverItem = fever; control.LifeBall = lifeBall;
         control.StandGoblinObj = stand; control.KeeperGoblinObj = keeper;
         control.RedParticle = prefabs[8]; control.GreenParticle = prefabs[9]; control.GreenFireWorkParticle = prefabs[10];
-        control.x = 2; control.y = 4; control.z = 8;
+        control.x = 1; control.y = 4; control.z = 8;
         control.KickForce = 1500;
         // The camera keeps 13 behind the ball; it falls 0.02 s of travel further behind, so past
         // 13.8 (40 m/s) kicks only steer.
         control.MaxSpeed = 13.8f;
-        control.LifeMaxValue = 3000; control.PlusLife = 100; control.MinusLife = 0.5f;
+        // The life bar empties in 50 s (0.4 a frame); a kick gives back 2 s of it.
+        control.LifeMaxValue = 1000; control.PlusLife = 40; control.MinusLife = 0.4f;
         control.maxAngularVelocity = 50;
         control.WallCreatePosition = -20; control.WallCreateTerm = 20;
         control.FloorCreatePosition = -100; control.FloorCreateTerm = 100;

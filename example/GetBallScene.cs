@@ -4,31 +4,32 @@ using UnityEngine.UI;
 /// <summary>
 /// GetBallScene: the player taps one of three cards, the goblin kicks the ball into it (KickBall,
 /// KickGoblin, rotateCard) and a random ball is won.
-/// The camera looks along +x, so +z is the screen's left. The kicked ball (mass 30, gravity) gets
-/// (90, 50, 30|0|-20) * 600 * 0.02 / 30 = (36, 20, 12|0|-8) m/s from the kick and meets the card's
-/// front face (x 33) about 0.9 s later at a height near 14.6, while the cards bob between 14.5 and
-/// 15.5 and stand 4 high; so each card stands at the z the ball has there.
+/// The camera looks along +x, so +z is the screen's left. The kicked ball (mass 36, gravity) gets
+/// (90, 50, 30|0|-20) * 600 * 0.02 / 36 = (30, 16.7, 10|0|-6.7) m/s from the kick and tops out 1.7 s
+/// later near x 51, y 14.5; the cards' front faces stand just past that (x 52), 4 high while they bob
+/// between 14.5 and 15.5, each at the z the ball has there. Met at its top, the ball slides down the
+/// card's face and drops, so it touches the card only once.
 /// </summary>
 static class GetBallSceneBuilder
 {
     public static void Build()
     {
-        GameObject camera = Kit.Obj("Main Camera", null, new Vector3(-12, 6, 1.8f), "MainCamera");
+        GameObject camera = Kit.Obj("Main Camera", null, new Vector3(-12, 6, 2.8f), "MainCamera");
         camera.transform.eulerAngles = new Vector3(0, 90, 0);
         camera.AddComponent<Camera>();
         KickBall kick = camera.AddComponent<KickBall>();
         new GameObject("Directional Light").AddComponent<Light>().intensity = 1f;
 
-        Kit.Box(Kit.Obj("Ground", null, new Vector3(20, -0.5f, 0)), new Vector3(100, 1, 60));
+        Kit.Box(Kit.Obj("Ground", null, new Vector3(30, -0.5f, 0)), new Vector3(100, 1, 80));
         GameObject ball = Kit.Obj("Ball", null, new Vector3(0, 0.5f, 0), "Ball");
         Kit.Render(ball, "SoccerBall");
         Kit.Sphere(ball, 0.5f);
-        Kit.Body(ball, true, false, 30f);
+        Kit.Body(ball, true, false, 36f);
         GameObject goblin = Kit.Obj("KickGoblin", null, new Vector3(-2, 0, 0));
         Kit.Render(goblin, "Goblin");
         goblin.AddComponent<Animator>();
         KickGoblin kicker = goblin.AddComponent<KickGoblin>();
-        GameObject backPanel = Kit.Obj("BackPanel", null, new Vector3(70, 10, 0));
+        GameObject backPanel = Kit.Obj("BackPanel", null, new Vector3(90, 10, 0));
         Kit.Render(backPanel, "BackPanel");
 
         Transform canvas = Kit.Ui("Canvas", null).transform;
@@ -36,11 +37,11 @@ static class GetBallSceneBuilder
         Image resultPanel = Kit.Img("ResultPanel", canvas);
         resultPanel.color = new Color(0, 0, 0, 0);
         GameObject cardParticle = Particle("CardParticle");
-        float[] cardZ = { 10.8f, 0f, -7.2f };
+        float[] cardZ = { 17.2f, 0f, -11.5f };
         for (int i = 0; i < 3; i++)
         {
             string tag = "Card" + (i + 1);
-            GameObject card = Kit.Obj(tag, null, new Vector3(34, 15, cardZ[i]), tag);
+            GameObject card = Kit.Obj(tag, null, new Vector3(53, 15, cardZ[i]), tag);
             // rotateCard pops the card up to scale 110; the box is then 2 deep, 4 high, 4 wide.
             card.transform.localScale = Vector3.one * 50;
             Kit.Box(card, new Vector3(2, 4, 4) / 110f);

@@ -118,8 +118,9 @@ public static class MainScene
 
         // ---- UI: the title (shown), the run's HUD and the results (hidden until needed) ----
         Transform ui = Kit.Ui("Canvas", null).transform;
-        Image startBack = Kit.Img("Panel_StartBack", ui);
+        // GameStart hides titleOutPanel, and with it the start background and the restore button (a restart skips the title).
         GameObject titleOut = Kit.Img("titleOutPanel", ui).gameObject;
+        Image startBack = Kit.Img("Panel_StartBack", titleOut.transform);
         GameObject title = Kit.Img("Img_Title", ui, new Vector2(0f, 316f)).gameObject;
         GameObject hero = Kit.Img("Img_Gonaldo", ui, new Vector2(0f, 324f)).gameObject;
         Text tapToStart = Kit.Label("Btn_TapToStart", ui, "TAP TO START", new Vector2(0f, -300f));
@@ -143,13 +144,15 @@ public static class MainScene
         GameObject feverText = Off(Kit.Label("FeverText", ui, "FEVER")).gameObject;
         GameObject btnPanel = Off(Kit.Img("Btn_Panel", ui)).gameObject;
         GameObject btnPause = Off(Kit.Btn("Btn_Pause", ui, ball.Pause)).gameObject;
+        // Btn_Re shows with the panel (results, pause) and waits below the screen until the results tween brings it in.
+        GameObject btnRe = Kit.Btn("Btn_Re", btnPanel.transform, end.ReStartBtn).gameObject;
+        btnRe.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, -1400f);
         GameObject btnPauseHome = Off(Kit.Btn("Btn_PauseHome", ui, ball.ReStart)).gameObject;
 
         GameObject imgScore = Off(Kit.Img("Img_Score", ui)).gameObject;
         Text resultScore = Off(Kit.Label("Result_ScoreText", ui));
         GameObject imgBest = Off(Kit.Img("Img_BestScore", ui)).gameObject;
         Text bestScore = Off(Kit.Label("BestScoreText", ui));
-        GameObject btnRe = Off(Kit.Btn("Btn_Re", ui, end.ReStartBtn)).gameObject;
         GameObject btnHome = Off(Kit.Btn("Btn_Home", ui, end.StartGoMainScene)).gameObject;
         Button rewardAd = Off(Kit.Btn("Btn_RewardAd", ui, getCoin.ShowCoinAds));
         Button getBall = Off(Kit.Btn("Btn_PlusScoccerBall", ui, end.StartGoGetBallScene));

@@ -43,8 +43,9 @@ public class SliderMenu : MonoBehaviour {
             IsDragging = true;
             PreMouseX = Input.mousePosition.x;
         }
-        else if (IsDragging && Input.GetMouseButton(0))
+        else if (IsDragging)
         {
+            // The row follows the mouse, the release frame included.
             MoveRow((Input.mousePosition.x - PreMouseX) * DragScale);
             PreMouseX = Input.mousePosition.x;
         }

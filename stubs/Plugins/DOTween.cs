@@ -34,9 +34,7 @@ namespace DG.Tweening
             DOTween.Add(this);
         }
 
-        public void Play() { } // tweens play on their own; kept for the scripts' calls
-
-        public virtual void Kill() { killed = true; }
+        internal virtual void Stop() { killed = true; }
 
         internal virtual bool Began => true;
 
@@ -63,7 +61,7 @@ namespace DG.Tweening
                 float f = duration > 0 ? raw / duration : 1f;
                 Goto(Map(loopType == LoopType.Yoyo && (loop & 1) == 1 ? 1f - f : f));
                 if (raw < duration) return;
-                if (++loop == loops || duration <= 0) { Kill(); return; }
+                if (++loop == loops || duration <= 0) { Stop(); return; }
                 raw = 0;
                 if (loopType == LoopType.Restart) Rewind();
                 if (dt <= 0) return;
@@ -116,10 +114,10 @@ namespace DG.Tweening
             return this;
         }
 
-        public override void Kill()
+        internal override void Stop()
         {
-            base.Kill();
-            foreach (Tween t in items) t.Kill();
+            base.Stop();
+            foreach (Tween t in items) t.Stop();
         }
 
         // Moves the sequence time from where it was to the new place: every item whose span the move
@@ -132,13 +130,13 @@ namespace DG.Tweening
             {
                 int i = fwd ? k : items.Count - 1 - k;
                 Tween t = items[i];
-                if (!t.killed && t.Dead) t.Kill();
+                if (!t.killed && t.Dead) t.Stop();
                 if (t.killed) continue;
                 alive = true;
                 if (starts[i] <= hi && starts[i] + t.duration >= lo) t.Seek(p - starts[i]);
             }
             cur = p;
-            if (!alive) Kill();
+            if (!alive) Stop();
         }
 
         // Restart loop: put every begun item back to its start value, last first.
@@ -148,6 +146,13 @@ namespace DG.Tweening
                 if (!items[i].killed && items[i].Began) items[i].Seek(0f);
             cur = 0f;
         }
+    }
+
+    /// <summary>Like the plug-in, Kill and Play on a tween that was never made do nothing.</summary>
+    public static class TweenExtensions
+    {
+        public static void Kill(this Tween t) => t?.Stop();
+        public static void Play(this Tween t) { } // tweens play on their own
     }
 
     public static class TweenSettingsExtensions
@@ -199,7 +204,7 @@ namespace DG.Tweening
 
         internal static void Kill(object target)
         {
-            foreach (Tween t in tweens) if (ReferenceEquals(t.target, target)) t.Kill();
+            foreach (Tween t in tweens) if (ReferenceEquals(t.target, target)) t.Stop();
         }
 
         internal static void Update(float dt)
@@ -208,7 +213,7 @@ namespace DG.Tweening
             foreach (Tween t in tweens.ToArray())
             {
                 if (t.killed || t.nested) continue;
-                if (t.Dead) t.Kill(); else t.Advance(dt);
+                if (t.Dead) t.Stop(); else t.Advance(dt);
             }
             tweens.RemoveAll(t => t.killed);
         }
