@@ -4,20 +4,17 @@ using UnityEngine.UI;
 /// <summary>
 /// GameScene, the older kick mode: the feet kick the ball (BallControl) down a walled course that it
 /// makes ahead through ObjectPool; the camera follows (CameraMove).
-/// The ball weighs 20, so a kick, (±1, 4, 8) * 1500 for one 0.02 s step, adds (±1.5, 6, 12) m/s and a
+/// The ball weighs 20, so a kick, (±0.5, 4, 8) * 1500 for one 0.02 s step, adds (±0.75, 6, 12) m/s and a
 /// jump 15 m/s up (high enough for the fever ball at y 8.2). The floor pieces keep the ball up; the
-/// walls' inner faces stand at x ±23, past the x ±22 where BallControl restarts.
+/// walls (x ±23.5) are scenery without colliders, so nothing stops the ball before x ±22, where
+/// BallControl restarts.
 /// </summary>
 static class GameSceneBuilder
 {
     public static void Build()
     {
         GameObject[] lands = new GameObject[8];
-        for (int i = 0; i < lands.Length; i++)
-        {
-            lands[i] = Piece("Land" + (i + 1), "Land");
-            Kit.Box(lands[i], new Vector3(1, 8, 20)).center = new Vector3(0, 4, 0);
-        }
+        for (int i = 0; i < lands.Length; i++) lands[i] = Piece("Land" + (i + 1), "Land");
         GameObject floor = Piece("FloorObj");
         Kit.Box(floor, new Vector3(48, 1, 100)).center = new Vector3(0, -0.5f, 0);
         GameObject coin = Piece("Coin", "Coin");
@@ -110,7 +107,7 @@ static class GameSceneBuilder
         control.CoinObj = coin; control.FeverItem = fever; control.LifeBall = lifeBall;
         control.StandGoblinObj = stand; control.KeeperGoblinObj = keeper;
         control.RedParticle = prefabs[8]; control.GreenParticle = prefabs[9]; control.GreenFireWorkParticle = prefabs[10];
-        control.x = 1; control.y = 4; control.z = 8;
+        control.x = 0.5f; control.y = 4; control.z = 8;
         control.KickForce = 1500;
         // The camera keeps 13 behind the ball; it falls 0.02 s of travel further behind, so past
         // 13.8 (40 m/s) kicks only steer.

@@ -24,9 +24,10 @@ public static class Host
         Engine.Reset();
         Kit.Released.Clear();
         Scenes.RegisterAll();
-        if (sceneOrNull == null) { Engine.LoadScene("Boot"); return; }
+        if (sceneOrNull == null) { Engine.LoadScene("Boot"); Engine.Frame(); return; }
         Scenes.Persistent();
         Engine.LoadScene(sceneOrNull);
+        Engine.Frame();
     }
 
     /// <summary>Runs one command line and returns what it printed (it is printed too).</summary>
@@ -62,7 +63,7 @@ public static class Host
         foreach (GameObject go in Engine.Objects)
         {
             Button button = go.name == name && go.activeInHierarchy ? go.GetComponent<Button>() : null;
-            if (button == null || !button.interactable) continue;
+            if (button == null || !button.interactable || go.transform.localScale.x == 0f) continue;
             button.onClick.Invoke();
             Engine.Frame();
             if (Kit.Released.TryGetValue(button, out var released)) released();
@@ -88,7 +89,7 @@ public static class Host
         Input.SetMouse(false, centre + new Vector3(dx, 0f, 0f)); Engine.Frame();
     }
 
-    /// <summary>What the screen shows: active texts with their values, active buttons, and active images that can be seen.</summary>
+    /// <summary>What the screen shows: active texts and sliders with their values, active buttons, and active images that can be seen.</summary>
     static void Show()
     {
         Console.WriteLine("scene: " + Engine.ActiveScene);
@@ -98,7 +99,9 @@ public static class Host
             Text text = go.GetComponent<Text>();
             Button button = go.GetComponent<Button>();
             Image image = go.GetComponent<Image>();
+            Slider slider = go.GetComponent<Slider>();
             if (text != null && text.enabled) Console.WriteLine(go.name + ": \"" + text.text + "\"");
+            else if (slider != null) Console.WriteLine(go.name + ": " + slider.value + " of " + slider.maxValue);
             else if (button != null) Console.WriteLine("[" + go.name + "]" + (button.interactable ? "" : " (off)"));
             else if (image != null && image.enabled && image.color.a > 0f && go.transform.localScale.x != 0f) Console.WriteLine("<" + go.name + ">");
         }

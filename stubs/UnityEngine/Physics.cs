@@ -120,23 +120,36 @@ namespace UnityEngine
                     body.transform.rotation = Quaternion.Euler(body.angularVelocity * (Mathf.Rad2Deg * dt)) * body.transform.rotation;
             }
 
+            // Sweep along z: only colliders whose z spans meet can overlap.
             List<Collider> all = Engine.colliders.FindAll(Live);
-            Rigidbody[] owner = all.ConvertAll(c => c.attachedRigidbody).ToArray();
+            int n = all.Count;
+            Rigidbody[] owner = new Rigidbody[n];
+            Vector3[] min = new Vector3[n], max = new Vector3[n];
+            float[] start = new float[n];
+            int[] order = new int[n];
+            for (int i = 0; i < n; i++)
+            {
+                owner[i] = all[i].attachedRigidbody;
+                all[i].Bounds(out min[i], out max[i]);
+                start[i] = min[i].z;
+                order[i] = i;
+            }
+            Array.Sort(start, order);
             HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
             List<(Collider, Collider)> entered = new List<(Collider, Collider)>();
-            for (int i = 0; i < all.Count; i++)
-            {
-                if (owner[i] == null) continue;
-                for (int j = 0; j < all.Count; j++)
+            for (int oi = 0; oi < n; oi++)
+                for (int oj = oi + 1; oj < n && start[oj] <= max[order[oi]].z; oj++)
                 {
-                    if (j == i || owner[j] == owner[i] || (owner[j] != null && j < i)) continue;
+                    int i = order[oi], j = order[oj];
+                    if (owner[i] == owner[j]) continue;
+                    // a has a body (the earlier made one when both have), b is the other.
+                    if (owner[i] == null || (owner[j] != null && j < i)) (i, j) = (j, i);
                     Collider a = all[i], b = all[j];
-                    if (!Overlap(a, b, out Vector3 push)) continue;
+                    if (!Overlap(a, b, min[i], max[i], min[j], max[j], out Vector3 push)) continue;
                     now.Add((a, b));
                     if (!touching.Contains((a, b))) entered.Add((a, b));
                     if (owner[j] == null && !a.isTrigger && !b.isTrigger && !owner[i].isKinematic) PushOut(owner[i], push);
                 }
-            }
             touching = now;
             foreach ((Collider a, Collider b) in entered)
             {
@@ -176,11 +189,9 @@ namespace UnityEngine
         }
 
         /// <summary>Whether a and b overlap, and the smallest move of a that parts them.</summary>
-        static bool Overlap(Collider a, Collider b, out Vector3 push)
+        static bool Overlap(Collider a, Collider b, Vector3 amin, Vector3 amax, Vector3 bmin, Vector3 bmax, out Vector3 push)
         {
             push = Vector3.zero;
-            a.Bounds(out Vector3 amin, out Vector3 amax);
-            b.Bounds(out Vector3 bmin, out Vector3 bmax);
             for (int k = 0; k < 3; k++) if (amax[k] < bmin[k] || bmax[k] < amin[k]) return false;
             if (a.IsSphere(out Vector3 ca, out float ra))
             {
