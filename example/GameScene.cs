@@ -47,6 +47,9 @@ static class GameSceneBuilder
         camera.AddComponent<Camera>();
         CameraMove follow = camera.AddComponent<CameraMove>();
         follow.Player = ball;
+        // A second view that keeps 14 behind the ball, and a ball that runs straight ahead beside the course.
+        Kit.Obj("FrontCamera", null, new Vector3(0, 3, -14)).AddComponent<CameraFrontMove>();
+        Kit.Obj("FrontBall", null, new Vector3(-30, 1, 0)).AddComponent<BallFrontMove>().Speed = 20;
         Light light = new GameObject("Directional Light").AddComponent<Light>();
         light.intensity = 1.35f;
 

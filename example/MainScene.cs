@@ -112,6 +112,7 @@ public static class MainScene
         RevivalManager revival = Kit.Obj("RevivalManager").AddComponent<RevivalManager>();
         ThirdPartiManagerIngame third = Kit.Obj("ThirdPartiManagerIngame").AddComponent<ThirdPartiManagerIngame>();
         Kit.Obj("checkAchieve").AddComponent<checkAchieve>();
+        Kit.Obj("TouchManager").AddComponent<TouchManager>();
         FPSDisplay fps = Kit.Obj("FPSDisplay").AddComponent<FPSDisplay>();
         GoalManager goal = Kit.Obj("GoalUIManager").AddComponent<GoalManager>();
         continueUImanager popup = Kit.Obj("Continue_UIManager").AddComponent<continueUImanager>();
