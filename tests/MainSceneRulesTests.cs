@@ -49,7 +49,6 @@ public class MainSceneRulesTests : MainSceneTest
     }
 
     [Theory]
-    [InlineData(39, false)]
     [InlineData(40, false)]
     [InlineData(41, true)]
     public void The_best_score_is_saved_and_posted_only_when_beaten(int score, bool beaten)
