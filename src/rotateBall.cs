@@ -13,7 +13,7 @@ public class rotateBall : MonoBehaviour {
     {
         if (!IsGameOver)
         {
-            transform.Rotate(RotateSpeed * Time.deltaTime, 0, 0);
+            transform.Rotate(Vector3.right * RotateSpeed * Time.deltaTime);
         }
     }
 

@@ -6,21 +6,14 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Impulse, VelocityChange, Acceleration }
-
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
-        public float mass = 1, drag, maxAngularVelocity = 7;
+        public float mass = 1, maxAngularVelocity = 7;
         public bool useGravity = true, isKinematic;
 
-        public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
-        public void AddForce(Vector3 force, ForceMode mode)
-        {
-            float scale = mode == ForceMode.Force ? Time.fixedDeltaTime / mass : mode == ForceMode.Impulse ? 1 / mass
-                : mode == ForceMode.Acceleration ? Time.fixedDeltaTime : 1;
-            velocity += force * scale;
-        }
+        /// <summary>A force over one fixed step.</summary>
+        public void AddForce(Vector3 force) => velocity += force * (Time.fixedDeltaTime / mass);
     }
 
     public class Collider : Component

@@ -53,9 +53,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
-        public float volume = 1;
-        public void Play() { if (clip != null) Console.WriteLine("♪ " + clip.name); }
         public void PlayOneShot(AudioClip audioClip) { if (audioClip != null) Console.WriteLine("♪ " + audioClip.name); }
     }
 
@@ -70,6 +67,5 @@ namespace UnityEngine
     public class Light : Behaviour
     {
         public float intensity = 1;
-        public Color color = Color.white;
     }
 }
