@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 namespace DG.Tweening
 {
-    public enum Ease { Linear, OutQuad, InOutQuad, OutBack }
+    public enum Ease { Linear, OutQuad, OutBack }
 
     public enum LoopType { Restart, Yoyo }
 
@@ -196,7 +196,6 @@ namespace DG.Tweening
             switch (ease)
             {
                 case Ease.OutQuad: return f * (2f - f);
-                case Ease.InOutQuad: return f < 0.5f ? 2f * f * f : 1f - 2f * (1f - f) * (1f - f);
                 case Ease.OutBack: f -= 1f; return 1f + 2.70158f * f * f * f + 1.70158f * f * f;
                 default: return f;
             }

@@ -7,9 +7,9 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { linear, easeOutQuad, easeInOutBack }
+    public enum EaseType { easeOutQuad, easeInOutBack }
 
-    public enum LoopType { none, loop, pingPong }
+    public enum LoopType { none, pingPong }
 
     float time, elapsed;
     EaseType easeType;
@@ -66,8 +66,8 @@ public class iTween : MonoBehaviour
             Destroy(this);
             return;
         }
-        if (loopType == LoopType.pingPong) { f %= 2f; if (f > 1f) f = 2f - f; }
-        else f %= 1f;
+        f %= 2f; // pingPong: there and back
+        if (f > 1f) f = 2f - f;
         step(Ease(f));
     }
 
@@ -75,13 +75,12 @@ public class iTween : MonoBehaviour
     {
         switch (easeType)
         {
-            case EaseType.easeOutQuad: return f * (2f - f);
             case EaseType.easeInOutBack:
                 const float c = 1.70158f * 1.525f;
                 return f < 0.5f
                     ? 2f * f * f * ((c + 1f) * 2f * f - c)
                     : 1f + 2f * (f - 1f) * (f - 1f) * ((c + 1f) * (2f * f - 2f) + c);
-            default: return f;
+            default: return f * (2f - f); // easeOutQuad
         }
     }
 }
