@@ -194,9 +194,8 @@ public class KickBall : MonoBehaviour {
             transform.position = Vector3.Lerp(startMarker.position, new Vector3(endMarker.position.x - 15.0f, endMarker.position.y + 2.0f, endMarker.position.z - 0.02f), fracJourney);
         }
 
-        // Nothing blocks further clicks after the first card, so a second click restarts the kick
-        // and retargets the move.
-        if (Input.GetMouseButtonDown(0))
+        // A card click hides Btn_Back, so only the first click starts a kick.
+        if (Input.GetMouseButtonDown(0) && Btn_Back.activeSelf)
         {
             Ray ray = camera.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
