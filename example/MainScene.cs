@@ -100,7 +100,8 @@ public static class MainScene
 
         GameObject cam = Kit.Obj("Main Camera", null, new Vector3(0f, 8f, -12f), "MainCamera");
         cam.transform.eulerAngles = new Vector3(20f, 0f, 0f);
-        cam.AddComponent<Camera>();
+        // A portrait screen: a 90° view shows the course from wall to wall where the ball runs.
+        cam.AddComponent<Camera>().fieldOfView = 90f;
         cam.AddComponent<FollowBallCamera>().Speed = 20;
 
         // ---- managers ----
@@ -157,6 +158,8 @@ public static class MainScene
         GameObject btnHome = Off(Kit.Btn("Btn_Home", ui, end.StartGoMainScene)).gameObject;
         Button rewardAd = Off(Kit.Btn("Btn_RewardAd", ui, getCoin.ShowCoinAds));
         Button getBall = Off(Kit.Btn("Btn_PlusScoccerBall", ui, end.StartGoGetBallScene));
+        // Below the screen until the results bring it up to y -324, where BlockImg covers it while coins are short.
+        getBall.GetComponent<RectTransform>().anchoredPosition = new Vector2(197f, -1400f);
         GameObject imgGetBall = Kit.Img("Img_GetABall", getBall.transform).gameObject;
         imgGetBall.transform.localScale = Vector3.zero;
         GameObject blockImg = Off(Kit.Img("BlockImg", ui)).gameObject;

@@ -217,6 +217,9 @@ public class MainSceneJobsTests : MainSceneTest
         GameObject keeper = Live("KeeperGoblin").Single();
         Assert.Equal(keeper.transform.position.x, fever.transform.position.x);
         Assert.True(fever.transform.position.z > BallPos.z + 40f);
+        string seen = Show(); // the world the camera sees, nearest first
+        Assert.True(seen.IndexOf("\nPlayer2 (") < seen.IndexOf("\nKeeperGoblin (" + keeper.transform.position.x + ".0, 0.0, "), seen);
+        Assert.Contains("\nFeverItem (" + fever.transform.position.x + ".0, 4.1, ", seen);
 
         GameObject ahead = ObjectPool.Instance.PullObject("StandGoblin");
         ahead.transform.position = BallPos + new Vector3(4f, -1.16f, 40f);

@@ -79,18 +79,32 @@ public class MainSceneRulesTests : MainSceneTest
         }
     }
 
-    [Theory]
-    [InlineData(299)]
-    [InlineData(300)]
-    public void Getting_a_ball_from_the_results_needs_300_coins(int coins)
+    [Fact]
+    public void Getting_a_ball_from_the_results_needs_300_coins()
     {
-        SetPref("Coin", coins);
+        SetPref("Coin", 300);
         StartRun();
         ToResults();
-        Assert.Equal(coins >= 300, Show().Contains("<Img_GetABall>"));
+        Assert.Contains("<Img_GetABall>", Show());
         Play("click Btn_PlusScoccerBall", "wait 2");
-        Assert.Equal(coins >= 300 ? "GetBallScene" : "Gonaldo_GameScene", Engine.ActiveScene);
-        Assert.Equal(coins >= 300 ? 0 : 299, Pref("Coin"));
+        Assert.Equal("GetBallScene", Engine.ActiveScene);
+        Assert.Equal(0, Pref("Coin"));
+    }
+
+    [Fact]
+    public void Short_of_coins_the_block_takes_the_get_ball_press_until_the_reward_ad_lifts_them_past_300()
+    {
+        SetPref("Coin", 250);
+        StartRun();
+        ToResults();
+        Assert.Contains("BlockImg covers Btn_PlusScoccerBall", Play("click Btn_PlusScoccerBall", "wait 2"));
+        Assert.Equal("Gonaldo_GameScene", Engine.ActiveScene);
+        Play("click Btn_RewardAd", "wait 5");
+        int coins = Pref("Coin");
+        Assert.Contains("<Img_GetABall>", Show());
+        Play("click Btn_PlusScoccerBall", "wait 2");
+        Assert.Equal("GetBallScene", Engine.ActiveScene);
+        Assert.Equal(coins - 300, Pref("Coin"));
     }
 
     [Fact]
@@ -106,7 +120,7 @@ public class MainSceneRulesTests : MainSceneTest
         Assert.InRange(Pref("Coin"), 300, 319);
         string screen = Show();
         Assert.Contains("CoinText: \"" + Pref("Coin") + "\"", screen);
-        Assert.Contains("[Btn_RewardAd] (off)", screen);
+        Assert.DoesNotContain("[Btn_RewardAd]", screen);
         Assert.DoesNotContain("<Life3>", screen);
         Assert.Contains("<Img_GetABall>", Play("wait 2.5", "show"));
     }

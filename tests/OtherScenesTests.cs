@@ -155,7 +155,7 @@ public class OtherScenesTests : GameTest
         Open("GetBallScene");
         string shown = Play("tap Card2", "wait 0.5", "tap Card3", "wait 6", "show");
         Assert.Equal(new[] { "Card2" }, Engine.Objects.Where(g => g.name.StartsWith("Card") && g.CompareTag(g.name)).Select(g => g.name));
-        Assert.Single(Enumerable.Range(1, 26).Where(b => Pref("Have_Ball_" + b) == 1));
+        Assert.Single(Enumerable.Range(1, 26), b => Pref("Have_Ball_" + b) == 1);
         Assert.Contains("[Btn_CheckBtn]", shown);
     }
 
