@@ -133,7 +133,6 @@ public static class Host
             if (!go.activeInHierarchy) continue;
             Text text = go.GetComponent<Text>();
             Button button = go.GetComponent<Button>();
-            Image image = go.GetComponent<Image>();
             Slider slider = go.GetComponent<Slider>();
             if (text != null && text.enabled) Console.WriteLine(go.name + ": \"" + text.text + "\"");
             else if (slider != null) Console.WriteLine(go.name + ": " + slider.value + " of " + slider.maxValue);
