@@ -2395,7 +2395,7 @@ public class BallControl2 : MonoBehaviour {
         for (int i = 0; i < 6; i++)
         {
             yield return CoinUpdateTerm;
-            int RandomParticle = Random.Range(0, 6);
+            int RandomParticle = Random.Range(0, 7);
             // The same random offset is used for x and for the z jitter, so particles lie on a
             // diagonal, not anywhere in the area.
             int RandomParitclePos = Random.Range(-5, 5);

@@ -21,8 +21,8 @@ public class EndGameAnimation : MonoBehaviour
 
     private Sequence Img_GetNewBall_Sequence1;
     /// <summary>
-    /// Gates the restart and home buttons. It is false for the first 2 seconds and again after
-    /// either is pressed, so one press starts only one exit.
+    /// Gates the restart, home and get-ball buttons. It is false for the first 2 seconds and again
+    /// after any of them starts its exit, so one press starts only one exit.
     /// </summary>
     private bool IsActiveBtn;
     private int Coin;
@@ -62,8 +62,9 @@ public class EndGameAnimation : MonoBehaviour
         // The balance is read fresh from ObscuredPrefs on each press. For example, 450 becomes 150
         // and is saved before the scene changes.
         Coin = ObscuredPrefs.GetInt("Coin",0);
-        if(Coin >= 300)
+        if(Coin >= 300 && IsActiveBtn)
         {
+            IsActiveBtn = false;
             AudioManager.Instance().ClickUIMenu();
             Coin = Coin - 300;
             ObscuredPrefs.SetInt("Coin",Coin);

@@ -545,13 +545,13 @@ public class KickBall : MonoBehaviour {
         }
 
 
-        // The count rises on every win, including a ball already owned, so NumberOfHaveBall can
-        // differ from the Have_Ball_n flags counted in Start.
-        numberOfHaveBall = numberOfHaveBall + 1;
+        // Only a ball not owned before the win adds to the count.
+        if (BallBuyCheck[ballNumber] == 0)
+            numberOfHaveBall = numberOfHaveBall + 1;
         ObscuredPrefs.SetInt("NumberOfHaveBall", numberOfHaveBall);
 
-        // Exact equality fires each achievement only on the win that reaches that count; a count
-        // already past 5, 10 or 26 never triggers it again.
+        // Exact equality fires each achievement on a win at that count; a count already past 5, 10
+        // or 26 never triggers it again.
         if (numberOfHaveBall == 5)
         {
             ThirdPartyManager.Instance.UpdateAchievement(("Get5Balls"));

@@ -160,6 +160,19 @@ public class OtherScenesTests : GameTest
     }
 
     [Fact]
+    public void ABallWonAgain_AddsNothingToTheCount_NorReportsAllBalls()
+    {
+        for (int b = 1; b <= 25; b++) SetPref("Have_Ball_" + b, 1);
+        SetPref("NumberOfHaveBall", 25);
+        Open("GetBallScene");
+        Random.InitState(SeedFor(0)); // roll 0: ball 1, already owned
+        Play("tap Card2", "wait 6");
+        Assert.Equal(25, Pref("NumberOfHaveBall"));
+        Assert.Equal(0, Pref("HaveAllBall"));
+        Assert.DoesNotContain("GetAllBalls", GameServices.Unlocked);
+    }
+
+    [Fact]
     public void Back_RefundsThe300Coins_OnlyBeforeKicking()
     {
         SetPref("Coin", 50);
