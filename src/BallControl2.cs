@@ -172,7 +172,7 @@ public class BallControl2 : MonoBehaviour {
     public Text ScoreTxt; //스코어 텍스쳐
     public Text ScoreTxt_Shadow;//스코어 그림자
 
-    private BallMove BallControlScript;
+    private BallMove BallMoveScript;
     private ChangeParent ChangeParentScript;
 
     public int CreateCoinTerm; //Score(최종점수)에 따른 코인 텀조정
@@ -311,7 +311,7 @@ public class BallControl2 : MonoBehaviour {
 
         FirstWall = true;
         ZeroColor = new Color(0, 0, 0,0);
-        BallControlScript = gameObject.GetComponent<BallMove>();
+        BallMoveScript = gameObject.GetComponent<BallMove>();
         ChangeParentScript = ChildBall.GetComponent<ChangeParent>();
         SetFirstParentScript = PlayerSkinBall.GetComponent<SetFirstParent>();
         SkinBallRenderer = PlayerSkinBall.GetComponent<Renderer>();
@@ -386,13 +386,13 @@ public class BallControl2 : MonoBehaviour {
             playerTranform.position = new Vector3(-6.95f, playerTranform.position.y, playerTranform.position.z);
             // Clamping alone would leave the ball heading into the wall. The bounce is forced here
             // as it would be for a Land trigger.
-            BallControlScript.ChangeAngle();
+            BallMoveScript.ChangeAngle();
             ChangeParentScript.ClickChangeParent();
         }
         else if (playerTranform.position.x > 7f)
         {
             playerTranform.position = new Vector3(6.95f, playerTranform.position.y, playerTranform.position.z);
-            BallControlScript.ChangeAngle();
+            BallMoveScript.ChangeAngle();
             ChangeParentScript.ClickChangeParent();
         }
     }
@@ -970,7 +970,7 @@ public class BallControl2 : MonoBehaviour {
         if (other.gameObject.CompareTag("Land"))
         {
             // Hitting a wall triggers the same bounce pair as the out-of-bounds clamp in Update.
-            BallControlScript.ChangeAngle();
+            BallMoveScript.ChangeAngle();
             ChangeParentScript.ClickChangeParent();
         }
 
@@ -1523,10 +1523,10 @@ public class BallControl2 : MonoBehaviour {
 
     void GoblinPattern3()
     {
-        GameObject GalbinPattern = ObjectPool.Instance.PullObject(StandGoblinObj.name);
+        GameObject GoblinPattern3_1 = ObjectPool.Instance.PullObject(StandGoblinObj.name);
         BarrierPos.Set(-5, GoblinYpos, BarrierCreatePosition);
-        GalbinPattern.transform.position = BarrierPos;
-        GalbinPattern.transform.eulerAngles = GoblinAngle;
+        GoblinPattern3_1.transform.position = BarrierPos;
+        GoblinPattern3_1.transform.eulerAngles = GoblinAngle;
 
         // Above 500 the opening in the first row closes, and a centre goblin stands behind it.
         if (Score > 500)
