@@ -87,9 +87,9 @@ public class StartOutUIManager : MonoBehaviour
         Sequence Img_TapToStart_Sequence = DOTween.Sequence();
         Img_TapToStart_Sequence.Append(Img_TapToStart.GetComponent<Text>().DOFade(0f, 1f));
 
-        Sequence Img_TapToStar_Sequence2 = DOTween.Sequence();
-        Img_TapToStar_Sequence2.Append(Img_TapToStart.transform.DOScaleX(0f, 0.5f));
-        Img_TapToStar_Sequence2.Append(Img_TapToStart.transform.DOScaleX(1f, 0.5f));
+        Sequence Img_TapToStart_Sequence2 = DOTween.Sequence();
+        Img_TapToStart_Sequence2.Append(Img_TapToStart.transform.DOScaleX(0f, 0.5f));
+        Img_TapToStart_Sequence2.Append(Img_TapToStart.transform.DOScaleX(1f, 0.5f));
 
         Sequence Btn_ChangeBall_Sequence = DOTween.Sequence();
         Btn_ChangeBall_Sequence.Append(Btn_ChangeBall.GetComponent<RectTransform>().DOAnchorPosY(-660f, 0.3f));
@@ -113,31 +113,31 @@ public class StartOutUIManager : MonoBehaviour
         if (BuyNoAds == 0)
         {
 
-            Sequence Btn_ReStore_Sequence = DOTween.Sequence();
-            Btn_ReStore_Sequence.PrependInterval(0.2f);
-            Btn_ReStore_Sequence.Append(Btn_NoAds.GetComponent<RectTransform>().DOAnchorPosY(716f, 0.2f));
-            Btn_ReStore_Sequence.Append(Btn_NoAds.GetComponent<RectTransform>().DOAnchorPosY(1400f, 0.2f));
-
             Sequence Btn_NoAds_Sequence = DOTween.Sequence();
-            Btn_NoAds_Sequence.PrependInterval(0.4f);
-            Btn_NoAds_Sequence.Append(Btn_Restore.GetComponent<RectTransform>().DOAnchorPosY(716f, 0.2f));
-            Btn_NoAds_Sequence.Append(Btn_Restore.GetComponent<RectTransform>().DOAnchorPosY(1400f, 0.2f));
+            Btn_NoAds_Sequence.PrependInterval(0.2f);
+            Btn_NoAds_Sequence.Append(Btn_NoAds.GetComponent<RectTransform>().DOAnchorPosY(716f, 0.2f));
+            Btn_NoAds_Sequence.Append(Btn_NoAds.GetComponent<RectTransform>().DOAnchorPosY(1400f, 0.2f));
+
+            Sequence Btn_Restore_Sequence = DOTween.Sequence();
+            Btn_Restore_Sequence.PrependInterval(0.4f);
+            Btn_Restore_Sequence.Append(Btn_Restore.GetComponent<RectTransform>().DOAnchorPosY(716f, 0.2f));
+            Btn_Restore_Sequence.Append(Btn_Restore.GetComponent<RectTransform>().DOAnchorPosY(1400f, 0.2f));
         }
 
         else if (BuyNoAds == 1)
         {
             //구매 되어있을 시 ReStore숨기기.
 
-            Sequence Btn_ReStore_Sequence = DOTween.Sequence();
-            Btn_ReStore_Sequence.PrependInterval(0.2f);
-            // With ad removal bought, the first step goes to 900 instead of 716.
-            Btn_ReStore_Sequence.Append(Btn_NoAds.GetComponent<RectTransform>().DOAnchorPosY(900f, 0.2f));
-            Btn_ReStore_Sequence.Append(Btn_NoAds.GetComponent<RectTransform>().DOAnchorPosY(1400f, 0.2f));
-
             Sequence Btn_NoAds_Sequence = DOTween.Sequence();
-            Btn_NoAds_Sequence.PrependInterval(0.4f);
-            Btn_NoAds_Sequence.Append(Btn_Restore.GetComponent<RectTransform>().DOAnchorPosY(900f, 0.2f));
-            Btn_NoAds_Sequence.Append(Btn_Restore.GetComponent<RectTransform>().DOAnchorPosY(1400f, 0.2f));
+            Btn_NoAds_Sequence.PrependInterval(0.2f);
+            // With ad removal bought, the first step goes to 900 instead of 716.
+            Btn_NoAds_Sequence.Append(Btn_NoAds.GetComponent<RectTransform>().DOAnchorPosY(900f, 0.2f));
+            Btn_NoAds_Sequence.Append(Btn_NoAds.GetComponent<RectTransform>().DOAnchorPosY(1400f, 0.2f));
+
+            Sequence Btn_Restore_Sequence = DOTween.Sequence();
+            Btn_Restore_Sequence.PrependInterval(0.4f);
+            Btn_Restore_Sequence.Append(Btn_Restore.GetComponent<RectTransform>().DOAnchorPosY(900f, 0.2f));
+            Btn_Restore_Sequence.Append(Btn_Restore.GetComponent<RectTransform>().DOAnchorPosY(1400f, 0.2f));
         }
 
         StartCoroutine(ImgGetBallDelayAnim());
