@@ -30,7 +30,7 @@ public class BuyBallManager : MonoBehaviour {
 
         // The ball index is read after the wait, so whichever ball is centred at that moment
         // decides the product.
-        CenterBallNumber = (SliderMenu.GetComponent<SliderMenu>().CenterBallNumber);
+        CenterBallNumber = SliderMenu.GetComponent<SliderMenu>().CenterBallNumber;
 
         // Only indices 13, 18, 22 and 26 map to the products legend1 to legend4; any other index
         // sends no request and leaves the loading image up.

@@ -554,15 +554,15 @@ public class KickBall : MonoBehaviour {
         // or 26 never triggers it again.
         if (numberOfHaveBall == 5)
         {
-            ThirdPartyManager.Instance.UpdateAchievement(("Get5Balls"));
+            ThirdPartyManager.Instance.UpdateAchievement("Get5Balls");
         }
         if (numberOfHaveBall == 10)
         {
-            ThirdPartyManager.Instance.UpdateAchievement(("Get10Balls"));
+            ThirdPartyManager.Instance.UpdateAchievement("Get10Balls");
         }
         if (numberOfHaveBall == 26)
         {
-            ThirdPartyManager.Instance.UpdateAchievement(("GetAllBalls"));
+            ThirdPartyManager.Instance.UpdateAchievement("GetAllBalls");
             ObscuredPrefs.SetInt("HaveAllBall", 1);
         }
 
@@ -598,7 +598,7 @@ public class KickBall : MonoBehaviour {
         {
             Text_BallClass.color = Color.red;
             // This achievement call runs on every legendary win, not only the first.
-            ThirdPartyManager.Instance.UpdateAchievement(("GetLegendaryBall"));
+            ThirdPartyManager.Instance.UpdateAchievement("GetLegendaryBall");
         }
        
         Text_BallClass_Sequence1.Append(Text_BallClass.GetComponent<RectTransform>().DOScaleX(1.5f, 0.3f));
