@@ -1719,25 +1719,25 @@ public class BallControl2 : MonoBehaviour {
 
     void GoblinPattern7()
     {
-        GameObject GoblinPattern4_1 = ObjectPool.Instance.PullObject(StandGoblinObj.name);
+        GameObject GoblinPattern7_1 = ObjectPool.Instance.PullObject(StandGoblinObj.name);
         BarrierPos.Set(-2, GoblinYpos, BarrierCreatePosition + 4);
-        GoblinPattern4_1.transform.position = BarrierPos;
-        GoblinPattern4_1.transform.eulerAngles = GoblinAngle;
+        GoblinPattern7_1.transform.position = BarrierPos;
+        GoblinPattern7_1.transform.eulerAngles = GoblinAngle;
 
-        GameObject GoblinPattern4_2 = ObjectPool.Instance.PullObject(StandGoblinObj.name);
+        GameObject GoblinPattern7_2 = ObjectPool.Instance.PullObject(StandGoblinObj.name);
         BarrierPos.Set(4, GoblinYpos, BarrierCreatePosition + 4);
-        GoblinPattern4_2.transform.position = BarrierPos;
-        GoblinPattern4_2.transform.eulerAngles = GoblinAngle;
+        GoblinPattern7_2.transform.position = BarrierPos;
+        GoblinPattern7_2.transform.eulerAngles = GoblinAngle;
 
-        GameObject GoblinPattern4_3 = ObjectPool.Instance.PullObject(StandGoblinObj.name);
+        GameObject GoblinPattern7_3 = ObjectPool.Instance.PullObject(StandGoblinObj.name);
         BarrierPos.Set(-4, GoblinYpos, BarrierCreatePosition + 10);
-        GoblinPattern4_3.transform.position = BarrierPos;
-        GoblinPattern4_3.transform.eulerAngles = GoblinAngle;
+        GoblinPattern7_3.transform.position = BarrierPos;
+        GoblinPattern7_3.transform.eulerAngles = GoblinAngle;
 
-        GameObject GoblinPattern4_4 = ObjectPool.Instance.PullObject(StandGoblinObj.name);
+        GameObject GoblinPattern7_4 = ObjectPool.Instance.PullObject(StandGoblinObj.name);
         BarrierPos.Set(2, GoblinYpos, BarrierCreatePosition + 10);
-        GoblinPattern4_4.transform.position = BarrierPos;
-        GoblinPattern4_4.transform.eulerAngles = GoblinAngle;
+        GoblinPattern7_4.transform.position = BarrierPos;
+        GoblinPattern7_4.transform.eulerAngles = GoblinAngle;
     }
 
     void GoblinPattern8()
@@ -2030,10 +2030,10 @@ public class BallControl2 : MonoBehaviour {
         int CheckCoin = Random.Range(0, 4);
         if (CheckCoin < 2)
         {
-            GameObject GoblinPattern20_3 = ObjectPool.Instance.PullObject(CoinObj.name);
+            GameObject GoblinPattern13_5 = ObjectPool.Instance.PullObject(CoinObj.name);
             BarrierPos.Set(0, GoblinYpos + 2, BarrierCreatePosition + 5);
-            GoblinPattern20_3.transform.position = BarrierPos;
-            GoblinPattern20_3.transform.eulerAngles = CoinAngleInit;
+            GoblinPattern13_5.transform.position = BarrierPos;
+            GoblinPattern13_5.transform.eulerAngles = CoinAngleInit;
         }
 
         // The second row depends on the stored best score, not on the current Score.
